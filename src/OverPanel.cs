@@ -46,8 +46,8 @@ public class OverPanel : PanelBase<OverPanel>
         imgHeadFinish.gameObject.SetActive(false);
         imgTimeFinish.gameObject.SetActive(false);
         imgKilledFinish.transform.localScale = Vector3.zero;
-        imgKilledFinish.transform.localScale = Vector3.zero;
-        imgKilledFinish.transform.localScale = Vector3.zero;
+        imgHeadFinish.transform.localScale = Vector3.zero;
+        imgTimeFinish.transform.localScale = Vector3.zero;
     }
 
 
@@ -102,6 +102,9 @@ public class OverPanel : PanelBase<OverPanel>
         imgKilledFinish.gameObject.SetActive(true);
         imgHeadFinish.gameObject.SetActive(true);
         imgTimeFinish.gameObject.SetActive(true);
+        imgKilledFinish.transform.localScale = Vector3.one;
+        imgHeadFinish.transform.localScale = Vector3.one;
+        imgTimeFinish.transform.localScale = Vector3.one;
         // Set here from isWin and set again in the win/loss branch below.
         btnNext.interactable = oa.isWin;
         //mission
