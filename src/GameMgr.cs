@@ -9,9 +9,11 @@ public class GameMgr : MonoBehaviour
 
     public GameControll gameControll = new GameControll();
 
+    // A game starts with its time running, also when it is replayed from the pause screen.
     void Awake()
     {
         Instance = this;
+        ResumeGame();
     }
 
     public void ResumeGame()
