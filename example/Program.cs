@@ -125,7 +125,9 @@ public static class Program
     static void Print()
     {
         CanvasScaler scaler = Object.FindObjectsOfType<CanvasScaler>()[0];
-        Console.WriteLine("== " + SceneManager.GetActiveScene().name + ", time " + Time.timeScale + ", matching " + (scaler.matchWidthOrHeight == 0 ? "width" : "height") + " ==");
+        AudioSource sound = AudioSourceManager.Instance.soundSource, music = AudioSourceManager.Instance.musicSource;
+        Console.WriteLine("== " + SceneManager.GetActiveScene().name + ", time " + Time.timeScale + ", matching " + (scaler.matchWidthOrHeight == 0 ? "width" : "height")
+            + ", sound " + (sound.mute ? "off" : "on") + ", music " + music.clip?.name + (music.mute ? " off" : " on") + " ==");
         foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour>())
         {
             var root = script.GetType().GetField("UIGameObject")?.GetValue(script) as GameObject;

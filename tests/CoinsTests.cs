@@ -34,7 +34,7 @@ public class CoinsTests
     {
         string output = Game.Play("StartPanel.btnPlay", "Sign.btnClose", "MenuPanel.btnShop", "ShopPanel.btnGetMedikit", "ShopPanel.btnGetGrenade",
             "ShopPanel.btnGetGrenadeAndMedikit");
-        Assert.StartsWith("== Menu, time 1, matching height ==\nMessageWindow: tangKuang | hidden: txtTusi\n", Game.Screen(output));
+        Assert.StartsWith("== Menu, time 1, matching height, sound on, music BGM on ==\nMessageWindow: tangKuang | hidden: txtTusi\n", Game.Screen(output));
         Assert.Contains("ShopPanel: txtPlayerCoins=300 txtPlayerGrenade=2 txtPlayerMedikit=2", Game.Screen(output));
 
         output = Game.Play("StartPanel.btnPlay", "Sign.btnClose", "MenuPanel.btnShop", "ShopPanel.btnGetGrenadeAndMedikit",
@@ -49,8 +49,8 @@ public class CoinsTests
     public void TheToastLastsAFrameAndTheDialogCloses()
     {
         string output = Game.Play("StartPanel.btnPlay", "MenuPanel.btnShop", "ShopPanel.btnGetGrenadeAndMedikit", "MessageWindow.btnClose", "MenuPanel.btnFree", "Sign.btnClose");
-        Assert.Contains("> MessageWindow.btnClose\nsound ButtonClick\n== Menu, time 1, matching height ==\nMenuPanel", output);
-        Assert.Contains("> MenuPanel.btnFree\nsound ButtonClick\nvideo rewardedVideo played to the end\n== Menu, time 1, matching height ==\nMessageWindow: txtTusi=GETED FREECOINS", output);
+        Assert.Contains("> MessageWindow.btnClose\nsound ButtonClick\n== Menu, time 1, matching height, sound on, music BGM on ==\nMenuPanel", output);
+        Assert.Contains("> MenuPanel.btnFree\nsound ButtonClick\nvideo rewardedVideo played to the end\n== Menu, time 1, matching height, sound on, music BGM on ==\nMessageWindow: txtTusi=GETED FREECOINS", output);
         Assert.DoesNotContain("MessageWindow", Game.Screen(output));
         Assert.Contains("ShopPanel: txtPlayerCoins=1000", Game.Screen(output));
     }

@@ -28,8 +28,8 @@ public class MapTests
     {
         string output = Game.Play("StartPanel.btnPlay", "MenuPanel.btnPlay", "MapPanel.btnPlay", "pause", "PausePanel.btnMenu", "MapPanel.btnBack");
         Assert.Contains("txtPlayerMedikit=0 load\n", output);
-        Assert.Contains("\n== Play0, time 1, matching width ==\n> pause", output);
-        Assert.StartsWith("== Menu, time 1, matching height ==\nMapPanel: ", Game.Screen(output.Split("> MapPanel.btnBack")[0]));
+        Assert.Contains("\n== Play0, time 1, matching width, sound on, music BGM on ==\n> pause", output);
+        Assert.StartsWith("== Menu, time 1, matching height, sound on, music BGM on ==\nMapPanel: ", Game.Screen(output.Split("> MapPanel.btnBack")[0]));
         Assert.Contains("\nMenuPanel: ", Game.Screen(output));
     }
 }

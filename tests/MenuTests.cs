@@ -16,7 +16,7 @@ public class MenuTests
     public void ExitAsksFirstThenNoClosesAndYesQuits()
     {
         string output = Game.Play("StartPanel.btnExit", "SharePanel.btnNo", "StartPanel.btnExit", "SharePanel.btnYes", "StartPanel.btnPlay");
-        Assert.Contains("> SharePanel.btnNo\n== Menu, time 1, matching height ==\nStartPanel: \n>", output);
+        Assert.Contains("> SharePanel.btnNo\n== Menu, time 1, matching height, sound on, music BGM on ==\nStartPanel: \n>", output);
         Assert.EndsWith("> SharePanel.btnYes\nquit\n", output);
     }
 
@@ -83,9 +83,9 @@ public class MenuTests
     {
         string output = Game.Play("StartPanel.btnPlay", "Sign.btnClose", "MenuPanel.btnSet", "SetPanel.btnSound", "SetPanel.btnMusic",
             "slider SetPanel.SensitivitySlider 3", "MenuPanel.btnSet", "slider SetPanel.SensitivitySlider 3", "SetPanel.btnSetClose");
-        Assert.Contains("> SetPanel.btnSound\nsound ButtonClick (muted)\n== Menu, time 1, matching height ==\nMenuPanel: txtPlayerCoins=1000 txtPlayerMedikit=0 txtPlayerGrenade=0 | hidden: sign\nSetPanel: imgMusic SensitivitySlider=2.5 | hidden: imgSound\n", output);
+        Assert.Contains("> SetPanel.btnSound\nsound ButtonClick (muted)\n== Menu, time 1, matching height, sound off, music BGM on ==\nMenuPanel: txtPlayerCoins=1000 txtPlayerMedikit=0 txtPlayerGrenade=0 | hidden: sign\nSetPanel: imgMusic SensitivitySlider=2.5 | hidden: imgSound\n", output);
         Assert.Contains("> SetPanel.btnMusic\nmusic BGM (muted)\n", output);
-        Assert.Contains("> MenuPanel.btnSet\nsound ButtonClick (muted)\n== Menu, time 1, matching height ==\nMenuPanel: txtPlayerCoins=1000 txtPlayerMedikit=0 txtPlayerGrenade=0 | hidden: sign\nSetPanel: SensitivitySlider=2.5", output);
+        Assert.Contains("> MenuPanel.btnSet\nsound ButtonClick (muted)\n== Menu, time 1, matching height, sound off, music BGM off ==\nMenuPanel: txtPlayerCoins=1000 txtPlayerMedikit=0 txtPlayerGrenade=0 | hidden: sign\nSetPanel: SensitivitySlider=2.5", output);
         Assert.Equal(0.6f, SetManager.Instance.Sensitivity, 5);
         Assert.Contains("> MenuPanel.btnPlay\nsound ButtonClick\n", Game.Play("StartPanel.btnPlay", "MenuPanel.btnSet", "SetPanel.btnSound", "SetPanel.btnSound", "MenuPanel.btnPlay"));
     }
