@@ -69,9 +69,10 @@ public static class Program
             case null:
                 return;
             case "map":
+                Tap(Object.FindObjectsOfType<MapInfoItem>(true).ElementAtOrDefault(int.Parse(words[1]))?.btnSelect, "map " + words[1]);
+                return;
             case "weapon":
-                Component item = words[0] == "map" ? Object.FindObjectsOfType<MapInfoItem>(true).ElementAtOrDefault(int.Parse(words[1])) : Object.FindObjectsOfType<WeaponInfoItem>(true).ElementAtOrDefault(int.Parse(words[1]));
-                Tap(item == null ? null : item is MapInfoItem map ? map.btnSelect : ((WeaponInfoItem)item).btnClick, words[0] + " " + words[1]);
+                Tap(Object.FindObjectsOfType<WeaponInfoItem>(true).ElementAtOrDefault(int.Parse(words[1]))?.btnClick, "weapon " + words[1]);
                 return;
             case "slider":
                 var slider = Field(words[1]) as Slider;
