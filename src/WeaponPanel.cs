@@ -219,8 +219,12 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
 
     void OnBtnUpWeaponToMax()
     {
+        // A fully upgraded weapon has nothing left to buy: nothing is charged or shown.
+        if (WeaponManager.Instance.CurrentWeapon.AllMax)
+        {
+        }
         // With too few coins, the dialog opens and the shop opens too.
-        if (!PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.UpMaxPrice))
+        else if (!PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.UpMaxPrice))
         {        
             MessageWindow.Instance.ShowMessageTangKuang(null,this);
             PanelBase<ShopPanel>.Instance.Show();
@@ -257,6 +261,7 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         {
             selectedWeapon.gameObject.SetActive(true);
             imgUp.gameObject.SetActive(false);
+            btnUpGrade.gameObject.SetActive(!WeaponManager.Instance.CurrentWeapon.AllMax);
         }
         else
         {

@@ -55,7 +55,9 @@ public class WeaponTests
         Assert.Contains("MessageWindow: tangKuang", screen);
         Assert.Contains("\nShopPanel: ", screen);
 
-        screen = Game.Screen(Play("WeaponPanel.btnFree", "WeaponPanel.btnUpOnceWeapon", "WeaponPanel.btnUpGrade"));
+        string output = Play("WeaponPanel.btnFree", "WeaponPanel.btnUpOnceWeapon", "WeaponPanel.btnUpOnceWeapon", "WeaponPanel.btnUpGrade");
+        screen = Game.Screen(output);
+        Assert.Equal(2, output.Split("txtTusi=Upgrade successful").Length);
         Assert.Equal(1200, PlayerManager.Instance.Coins);
         Assert.True(WeaponManager.Instance.CurrentWeapon.AllMax);
         Assert.Contains("imgAccuracy=0.8 imgDamage=0.6 imgRateoffire=0.71 imgClipsize=0.8", screen);
