@@ -55,19 +55,19 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
    public override void Awake()
     {
         base.Awake();      
-       RegisterBtn(btnBuyWeapon,new RegisterNull(OnBtnBuyWeaponClick));
-       RegisterBtn(btnBack, new RegisterNull(OnBtnBackClick));
-       RegisterBtn(btnEqu, new RegisterNull(OnBtnEquWeaponClick));
-       RegisterBtn(btnGetFreeCoins, new RegisterNull(OnBtnGetFreeCoinsClick));
-       RegisterBtn(btnGetMedikit, new RegisterNull(OnBtnGetMedikitClick));
-       RegisterBtn(btnGetGrenade, new RegisterNull(OnBtnGetGrenadeClick));
-       RegisterBtn(btnFree, new RegisterNull(OnBtnGetFreeClick));
-       RegisterBtn(btnUpOnceWeapon, new RegisterNull(OnBtnUpWeaponToMax));
-       RegisterBtn(btnUpGrade,new RegisterNull(ShowUp));
-       RegisterBtn(btnUpAccuracy,new RegisterNull(UpAccuracy));
-       RegisterBtn(btnUpDamage,new RegisterNull(UpDamage));
-       RegisterBtn(btnUpFireRate,new RegisterNull(UpFireRate));
-       RegisterBtn(btnUpClipSize,new RegisterNull(UpClipSize));
+       RegisterBtn(btnBuyWeapon,OnBtnBuyWeaponClick);
+       RegisterBtn(btnBack, OnBtnBackClick);
+       RegisterBtn(btnEqu, OnBtnEquWeaponClick);
+       RegisterBtn(btnGetFreeCoins, OnBtnGetFreeCoinsClick);
+       RegisterBtn(btnGetMedikit, OnBtnGetMedikitClick);
+       RegisterBtn(btnGetGrenade, OnBtnGetGrenadeClick);
+       RegisterBtn(btnFree, OnBtnGetFreeClick);
+       RegisterBtn(btnUpOnceWeapon, OnBtnUpWeaponToMax);
+       RegisterBtn(btnUpGrade,ShowUp);
+       RegisterBtn(btnUpAccuracy,UpAccuracy);
+       RegisterBtn(btnUpDamage,UpDamage);
+       RegisterBtn(btnUpFireRate,UpFireRate);
+       RegisterBtn(btnUpClipSize,UpClipSize);
 
     }
 
@@ -227,7 +227,7 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         else if (!PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.UpMaxPrice))
         {        
             MessageWindow.Instance.ShowMessageTangKuang(null,this);
-            PanelBase<ShopPanel>.Instance.Show();
+            ShopPanel.Instance.Show();
         }
         else
         {
@@ -241,17 +241,17 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
     void OnBtnGetFreeCoinsClick()
     {
         AudioSourceManager.Instance.PlayButtonSound("ButtonClick");	
-        PanelBase<ShopPanel>.Instance.Show();
+        ShopPanel.Instance.Show();
     }
     void OnBtnGetMedikitClick()
     {
         AudioSourceManager.Instance.PlayButtonSound("ButtonClick");	
-        PanelBase<ShopPanel>.Instance.Show();
+        ShopPanel.Instance.Show();
     }
     void OnBtnGetGrenadeClick()
     {
         AudioSourceManager.Instance.PlayButtonSound("ButtonClick");	
-        PanelBase<ShopPanel>.Instance.Show();
+        ShopPanel.Instance.Show();
     }
     void OnBtnBackClick()
     {
@@ -266,7 +266,7 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         else
         {
             Hide();
-            PanelBase<MenuPanel>.Instance.Show();
+            MenuPanel.Instance.Show();
         }
     }
     void OnBtnBuyWeaponClick()
@@ -283,7 +283,7 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         else
         {
             MessageWindow.Instance.ShowMessageTangKuang(null,this);
-            PanelBase<ShopPanel>.Instance.Show();
+            ShopPanel.Instance.Show();
         }
     }
 
