@@ -8,8 +8,6 @@ public class SharePanel : PanelBase<SharePanel>
     public Button btnYes;
     public Button btnNo;
 
-    private static RegisterNull ei;
-
     public override void Awake()
     {
         base.Awake();
