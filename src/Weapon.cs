@@ -45,7 +45,7 @@ public class Weapon
 
     public int NextAccuracyPrice { get { return upPrice[AccuracyLevel]; } }
     public int NextDamagePrice { get { return upPrice[DamageLevel]; } }
-    public int NextFireRatePrcie { get { return upPrice[FireRateLevel]; } }
+    public int NextFireRatePrice { get { return upPrice[FireRateLevel]; } }
     public int NextMagazineSizePrice { get { return upPrice[MagazineSizeLevel]; } }
 
     /// <summary>

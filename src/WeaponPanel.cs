@@ -129,7 +129,7 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         // Same flow as UpAccuracy, applied to fire rate.
         if (!WeaponManager.Instance.CurrentWeapon.FireRateMax)
         {
-            if (PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.NextFireRatePrcie))
+            if (PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.NextFireRatePrice))
             {
                 WeaponManager.Instance.CurrentWeapon.FireRateLevel++;
                 UpdateWeaponInfo(WeaponManager.Instance.CurrentWeapon);
@@ -415,7 +415,7 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         {
             txtUpFireRatePrice.gameObject.SetActive(true);
             txtLevelFireRate.text = "Lv." + (info.FireRateLevel + 1).ToString();
-            txtUpFireRatePrice.text = info.NextFireRatePrcie.ToString();
+            txtUpFireRatePrice.text = info.NextFireRatePrice.ToString();
             btnUpFireRate.interactable = true;
         }
         if (info.MagazineSizeMax)
