@@ -47,11 +47,9 @@ public class MenuPanel : PanelBase<MenuPanel>, IGetCoinsUpdate
         // wantedAspect about 1.33 and matches width; equal or wider screens keep wantedAspect at 0
         // and match height.
         float aspect = 854.0f / 480.0f;
-        float _width = 0;
-        float _height = 0;
+        float _width = Screen.width;
+        float _height = Screen.height;
         float wantedAspect = 0;
-        _width = Screen.width;
-        _height = Screen.height;
         float currentAspect = _width / _height;
         if (currentAspect < aspect)
         {

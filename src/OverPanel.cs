@@ -81,7 +81,7 @@ public class OverPanel : PanelBase<OverPanel>
         // NextMap returning false means there is no next map, so the menu scene is loaded instead.
         if (MapManager.Instance.NextMap())
         {
-            AppManager.LoadGame(()=> { load.gameObject.SetActive(true); });
+            AppManager.LoadGame(()=> { load.SetActive(true); });
         }
         else
         {
