@@ -222,9 +222,10 @@ public class WeaponPanel : PanelBase<WeaponPanel>, IGetCoinsUpdate
         // A fully upgraded weapon has nothing left to buy: nothing is charged or shown.
         if (WeaponManager.Instance.CurrentWeapon.AllMax)
         {
+            return;
         }
         // With too few coins, the dialog opens and the shop opens too.
-        else if (!PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.UpMaxPrice))
+        if (!PlayerManager.Instance.GetCoins(WeaponManager.Instance.CurrentWeapon.UpMaxPrice))
         {        
             MessageWindow.Instance.ShowMessageTangKuang(null,this);
             ShopPanel.Instance.Show();
